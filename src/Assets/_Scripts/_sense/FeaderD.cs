@@ -1,0 +1,102 @@
+using UnityEngine;
+
+public class FeaderD : MonoBehaviour
+{
+    public FeaderD()
+    {
+    }
+
+    void Start()
+    {
+        if (GameManager.Instance.juiceFlavour == 1)
+        {
+            GameObject.Find("Milk2").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("Milk2").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("F1"));
+        }
+        if (GameManager.Instance.juiceFlavour == 2)
+        {
+            GameObject.Find("Milk2").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("Milk2").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("F4"));
+        }
+        if (GameManager.Instance.juiceFlavour == 3)
+        {
+            GameObject.Find("Milk2").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("Milk2").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("F2"));
+        }
+        if (GameManager.Instance.juiceFlavour == 4)
+        {
+            GameObject.Find("Milk2").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("Milk2").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("F3"));
+        }
+        if (GameManager.Instance.juiceFlavour == 5)
+        {
+            GameObject.Find("Milk2").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("Milk2").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("F1"));
+        }
+        GameObject.Find("Fead").GetComponent<tk2dButton>().enabled = false;
+        GameObject.Find("Text").transform.localScale = new Vector3(0f, 0f, 0f);
+        iTween.ScaleTo(GameObject.Find("Text"), iTween.Hash(new object[] { "x", 1f, "y", 1f, "time", 0.5f, "delay", 0.5f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "textB", "oncompletetarget", base.gameObject }));
+        TsAdsManager.ShowUnityAd();
+    }
+
+    void textB()
+    {
+
+        iTween.ScaleTo(GameObject.Find("Text"), iTween.Hash(new object[] { "x", 0f, "y", 0f, "time", 0.5f, "delay", 1f, "easetype", iTween.EaseType.easeInElastic, "oncomplete", "FM", "oncompletetarget", base.gameObject }));
+    }
+
+    void FM()
+    {
+        iTween.MoveTo(GameObject.Find("Fead"), iTween.Hash(new object[] { "x", -0.01269209f, "y", -1.830552f, "time", 1f, "delay", 0.5f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "feadAl", "oncompletetarget", base.gameObject }));
+    }
+
+    void feadAl()
+    {
+        GameObject.Find("Fead").GetComponent<tk2dButton>().enabled = true;
+    }
+
+    void feaderD()
+    {
+        GameObject.Find("Fead").GetComponent<tk2dButton>().enabled = false;
+        iTween.MoveTo(GameObject.Find("Fead"), iTween.Hash(new object[] { "x", -1.409728f, "y", 0.3560473f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "maskM", "oncompletetarget", base.gameObject }));
+        iTween.RotateTo(GameObject.Find("Fead"), iTween.Hash(new object[] { "z", -103.92f, "time", 1f, "easetype", iTween.EaseType.linear }));
+    }
+
+    void maskM()
+    {
+        GameObject.Find("Char").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("Char").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("Bg2"));
+        iTween.MoveTo(GameObject.Find("D1"), iTween.Hash(new object[] { "x", -1.623606f, "y", 0.47f, "time", 3f, "easetype", iTween.EaseType.linear, "oncomplete", "FB", "oncompletetarget", base.gameObject }));
+    }
+
+    void FB()
+    {
+        GameObject.Find("Milk2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
+        GameObject.Find("D1").transform.localPosition = new Vector3(9f, 0f, 0f);
+        GameObject.Find("Char").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("Char").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("Bg1"));
+        iTween.MoveTo(GameObject.Find("Fead"), iTween.Hash(new object[] { "x", -0.01269209f, "y", -1.830552f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "next", "oncompletetarget", base.gameObject }));
+        iTween.RotateTo(GameObject.Find("Fead"), iTween.Hash(new object[] { "z", 0f, "time", 1f, "easetype", iTween.EaseType.linear }));
+    }
+
+    void next()
+    {
+        iTween.MoveTo(GameObject.Find("HomeBtn"), iTween.Hash(new object[] { "x", 3.011594f, "y", 0.74514f, "time", 0.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic }));
+        iTween.MoveTo(GameObject.Find("ReplayBtn"), iTween.Hash(new object[] { "x", 3.011594f, "y", -0.33f, "time", 0.5f, "delay", 0.1f, "easetype", iTween.EaseType.easeOutElastic }));
+        iTween.MoveTo(GameObject.Find("RateBtn"), iTween.Hash(new object[] { "x", 3.011594f, "y", -1.4f, "time", 0.5f, "delay", 0.2f, "easetype", iTween.EaseType.easeOutElastic }));
+    }
+
+    void home()
+    {
+        Application.LoadLevel(0);
+    }
+
+    void replay()
+    {
+        Application.LoadLevel(1);
+    }
+
+    void rate()
+    {
+        TsAdsManager.RateUs();
+        Debug.Log("Rate");
+    }
+
+    void Update()
+    {
+
+    }
+}
