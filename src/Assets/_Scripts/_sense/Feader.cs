@@ -1,8 +1,8 @@
 using UnityEngine;
 
-public class FeaderD : MonoBehaviour
+public class Feader : MonoBehaviour
 {
-    public FeaderD()
+    public Feader()
     {
     }
 
@@ -93,6 +93,38 @@ public class FeaderD : MonoBehaviour
     {
         TsAdsManager.RateUs();
         Debug.Log("Rate");
+    }
+
+    public void downArrow(float pX, float pY)
+    {
+        iTween.Stop(GameObject.Find("Arrow"));
+        if (GameObject.Find("Arrow").GetComponent<DownArrowEffect>() != null)
+            Destroy(GameObject.Find("Arrow").GetComponent<DownArrowEffect>());
+        GameObject.Find("Arrow").transform.position = new Vector3(pX, pY, -1f);
+        GameObject.Find("Arrow").AddComponent<DownArrowEffect>();
+        GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
+    }
+
+    public void feaderRot()
+    {
+        iTween.RotateTo(GameObject.Find("Bottle"), iTween.Hash(new object[] { "z", 63.79f, "time", 0.5f, "easetype", iTween.EaseType.linear, "oncomplete", "nippleD", "oncompletetarget", base.gameObject }));
+    }
+
+    void nippleD()
+    {
+        downArrow(-2.194197f, -0.6940263f);
+        GameObject.Find("Nipple").AddComponent<DragJuice>();
+    }
+
+    public void nippleSet()
+    {
+        GameObject.Find("Arrow1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
+        GameObject.Find("Fead").AddComponent<DragJuice>();
+    }
+
+    public void feaderB()
+    {
+        FB();
     }
 
     void Update()

@@ -1,0 +1,9 @@
+public enum AccountName {
+	JalvaNex,
+	DorralorStudio,
+	BrameFen,
+	TalriZa,
+	BrataLio,
+	SelvaLin,
+	RenbeBex
+}
