@@ -50,13 +50,18 @@ public static class Host
 	// Mouse messages reach only an object that has a collider, as in Unity.
 	static void Mouse(GameObject go, string message)
 	{
-		if (go.GetComponent<Collider>() != null || go.GetComponent<Collider2D>() != null)
+		if (HasCollider(go))
 			go.SendMessage(message);
 	}
 
+	static bool HasCollider(GameObject go) => go.GetComponent<Collider>() != null || go.GetComponent<Collider2D>() != null;
+
+	// Of the objects of that name, the first that can still be touched.
+	static GameObject Find(string name) => Engine.Objects.Where(g => g.name == name).OrderBy(g => HasCollider(g) ? 0 : 1).FirstOrDefault();
+
 	public static void Tap(string name)
 	{
-		var go = GameObject.Find(name);
+		var go = Find(name);
 		Input.mousePosition = go.transform.position;
 		Mouse(go, "OnMouseDown");
 		Engine.Frames(1);
@@ -65,7 +70,7 @@ public static class Host
 
 	public static void Drag(string name, float x, float y, int steps)
 	{
-		var go = GameObject.Find(name);
+		var go = Find(name);
 		var start = go.transform.position;
 		Input.mousePosition = start;
 		Mouse(go, "OnMouseDown");
@@ -81,7 +86,7 @@ public static class Host
 	// A and B meet: the enter messages, the stay messages each frame for that many seconds (one frame at least), the exit.
 	public static void Touch(string a, string b, float seconds)
 	{
-		GameObject first = GameObject.Find(a), second = GameObject.Find(b);
+		GameObject first = Find(a), second = Find(b);
 		Contact(first, second, "Enter");
 		Contact(second, first, "Enter");
 		for (int i = Math.Max(1, (int)Math.Round(seconds / Engine.FrameTime)); i > 0; i--)
@@ -105,7 +110,7 @@ public static class Host
 
 	public static string Show(string name)
 	{
-		var go = GameObject.Find(name);
+		var go = Find(name);
 		var sprite = go.GetComponent<tk2dSprite>();
 		var button = go.GetComponent<tk2dButton>();
 		return string.Format(CultureInfo.InvariantCulture, "{0} position ({1:0.###}, {2:0.###}) scale ({3:0.###}, {4:0.###}) z {5:0.#} sprite {6} alpha {7:0.###} text {8} button {9}",

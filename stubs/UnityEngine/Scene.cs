@@ -12,6 +12,8 @@ namespace UnityEngine
 	{
 		public virtual string name { get; set; }
 
+		public override string ToString() => name + " (" + GetType().FullName + ")";
+
 		public static void Destroy(Object obj)
 		{
 			if (obj is GameObject go)
@@ -239,6 +241,7 @@ namespace UnityEngine
 		internal static int? pendingLevel;
 
 		public static Action<int> LevelLoader;
+		public static IReadOnlyList<GameObject> Objects => scene;
 		public const float FrameTime = 1f / 30f;
 
 		public static GameObject Prefab(string name)
