@@ -61,20 +61,20 @@ public class tk2dSpriteAnimator : MonoBehaviour
 {
 	readonly tk2dSpriteAnimationClip clip = new tk2dSpriteAnimationClip();
 	public Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip> AnimationCompleted;
-	public bool Playing { get; private set; }
+	bool playing;
 	float left;
 
 	public void Play()
 	{
-		Playing = true;
+		playing = true;
 		left = clip.length;
 	}
 
 	void Update()
 	{
-		if (Playing && (left -= Time.deltaTime) <= 0f)
+		if (playing && (left -= Time.deltaTime) <= 0f)
 		{
-			Playing = false;
+			playing = false;
 			AnimationCompleted?.Invoke(this, clip);
 		}
 	}
