@@ -235,6 +235,12 @@ public class JobTests
 		Start(10);
 		Do("wait 3", "drag Baskit 2 2 5");
 		Assert.Equal(new Vector3(2f, -2.51282f, 0f), At("Baskit"));
+		for (int i = 0; i < 6 && O("Leaf1") == null; i++)
+			Do("wait 1");
+		Do("touch B Apple");
+		Near(0.1f, O("D1").transform.localPosition.y);
+		Do("touch B Leaf1");
+		Near(0f, O("D1").transform.localPosition.y);
 		for (int i = 0; i < 60 && O("B") != null; i++)
 			Do("wait 1", "touch B Apple", "touch B Pear", "touch B Graps", "touch Bg Leaf1", "touch Bg Leaf2");
 		Assert.True(O("D1").transform.localPosition.y >= 2.1f);
