@@ -118,9 +118,8 @@ public static class Layouts
 
 	static void Wire(GameObject go, string token)
 	{
-		var button = go.GetComponent<tk2dButton>() ?? (tk2dButton)Attach(go, "tk2dButton");
-		if (go.GetComponent<BoxCollider>() == null)
-			go.AddComponent<BoxCollider>();
+		var button = (tk2dButton)Attach(go, "tk2dButton");
+		Attach(go, "BoxCollider");
 		var parts = token.Substring(1).Split('.', ':');
 		button.targetObject = GameObject.Find(parts[0]);
 		if (token[0] == '^')
@@ -144,8 +143,8 @@ public static class Layouts
 	// The component of that type name on the object, added where it is missing.
 	static Component Attach(GameObject go, string typeName)
 	{
-		var type = new[] { typeof(Drink), typeof(tk2dSprite), typeof(GameObject) }
-			.Select(t => t.Assembly.GetType(typeName) ?? t.Assembly.GetType("UnityEngine." + typeName)).First(t => t != null);
+		var type = new[] { typeof(Drink).Assembly, typeof(GameObject).Assembly }
+			.Select(a => a.GetType(typeName) ?? a.GetType("UnityEngine." + typeName)).First(t => t != null);
 		return (Component)typeof(GameObject).GetMethod("GetComponent", Type.EmptyTypes).MakeGenericMethod(type).Invoke(go, null)
 			?? (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(go, null);
 	}
