@@ -26,7 +26,7 @@ public static class Layouts
 			"MiniGame1 MiniGame1", "Time tk2dTextMesh", "Text",
 			"Btn1 -3.15,-4.5 >MiniGame1.jumping", "Btn2 3.58,-4.5 >MiniGame1.jumpingD",
 			"Char Rigidbody2D CircleCollider2D", "tk2dCamera", "NextBtn 51,-4 >MiniGame1.next",
-			"Box 0,6", "ReplayBtn/Box >MiniGame1.replay", "D AudioSource",
+			"Box 0,6", "ReplayBtn/Box 0,0 >MiniGame1.replay", "D AudioSource",
 			"Over 5,-3 CollisionScript CircleCollider2D", "Rod 47,0 CollisionScript CircleCollider2D",
 			"Bg1 0,-1 CollisionScript CircleCollider2D", "Bg2 2,-1 CollisionScript CircleCollider2D",
 			"Bg3 4,-1 CollisionScript CircleCollider2D", "Bg4 6,-1 CollisionScript CircleCollider2D",

@@ -96,12 +96,14 @@ public class JobTests
 	public void JumpingIntoOverStopsTheClockAndOffersAReplay()
 	{
 		Start(2);
+		Assert.Equal(new Vector3(0f, 6f, 0f), At("ReplayBtn"));
 		Do("wait 5", "touch Char Over", "wait 1");
 		var clock = O("Time").GetComponent<tk2dTextMesh>().text;
 		Do("wait 2");
 		Assert.Equal(clock, O("Time").GetComponent<tk2dTextMesh>().text);
 		Assert.True(O("D").GetComponent<AudioSource>().isPlaying);
 		Assert.Equal(new Vector3(0f, 0f, 0f), At("Box"));
+		Assert.Equal(At("Box"), At("ReplayBtn"));
 		Do("tap ReplayBtn");
 		Assert.Equal(2, Application.loadedLevel);
 	}
