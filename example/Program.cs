@@ -12,8 +12,17 @@ public static class Host
 		Application.LoadLevel(0);
 		Console.WriteLine("commands: wait S | tap NAME | drag NAME X Y [STEPS] | touch A B [S] | send NAME METHOD [ARG] | show NAME | level N | quit");
 		string line;
-		while ((line = Console.ReadLine()) != null && Command(line))
+		while ((line = Console.ReadLine()) != null)
 		{
+			try
+			{
+				if (!Command(line))
+					return;
+			}
+			catch (FormatException)
+			{
+				Console.WriteLine("not a number in: " + line);
+			}
 		}
 	}
 

@@ -35,6 +35,7 @@ public class CollisionScript : MonoBehaviour {
 			print ("Other" + other);
 			Destroy (other.gameObject.GetComponent<Rigidbody2D>());
 			iTween.MoveTo (other.gameObject, iTween.Hash ("x", Random.Range (-0.672908f, 0.3289509f), "y", Random.Range (-2.224779f, -1.765163f), "time", 2f, "easetype", iTween.EaseType.linear));
+			GameObject.Find ("PS").GetComponent<ParticleSystem> ().startColor = new Color (1f, 1f, 1f, 1f);
 			GameObject.Find ("PS").GetComponent<ParticleSystem> ().Play ();
 
 			StartCoroutine (waterSP ());

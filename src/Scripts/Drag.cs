@@ -57,7 +57,7 @@ public class Drag : MonoBehaviour
 
 				if(GameObject.Find("ClrW2").GetComponent<tk2dSprite>().color.a < 0.4f)
 				{
-				GameObject.Find ("ClrW2").GetComponent<tk2dSprite>().color = new Color (1f,1f,1f,GameObject.Find ("ClrW").GetComponent<tk2dSprite>().color.a + 0.009f);
+				GameObject.Find ("ClrW2").GetComponent<tk2dSprite>().color = new Color (1f,1f,1f,GameObject.Find ("ClrW2").GetComponent<tk2dSprite>().color.a + 0.009f);
 				}
 
 				if(GameObject.Find("ClrW").GetComponent<tk2dSprite>().color.a < 1f )

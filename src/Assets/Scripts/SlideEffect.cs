@@ -3,12 +3,15 @@ using System.Collections;
 
 public class SlideEffect : MonoBehaviour {
 
-	private float angle;
-	private float time;
-	private float speed;
-	private string axis;
+	public float angle;
+	public float time;
+	public float speed;
+	public string axis;
 
 	public static bool isSlideEffectDone = true;
+	public SlideEffect()
+	{
+	}
 	public SlideEffect(float angle, float time, float speed, string axis)
 	{
 		this.angle = angle;
@@ -17,6 +20,7 @@ public class SlideEffect : MonoBehaviour {
 		this.speed = speed;
 	}
 	void Start () {
+		StartCoroutine (slideEffect (angle, time, speed, axis));
 	}
 	
 	IEnumerator slideEffect(float angle, float time, float speed, string axis)

@@ -258,7 +258,7 @@ public class Juice : MonoBehaviour {
 				GameObject.Find("BPP").GetComponent<ParticleSystem>().startColor = new Color(0.6156863f,0,1,GameObject.Find("BPP").GetComponent<ParticleSystem>().startColor.a+0.008f);
 			if(GameManager.Instance.juiceFlavour ==5)
 				GameObject.Find("BPR").GetComponent<ParticleSystem>().startColor = new Color(1,0,0,GameObject.Find("BPR").GetComponent<ParticleSystem>().startColor.a+0.008f);
-			if(GameObject.Find("D1").transform.position.x < 2.071344f)
+			if(GameObject.Find("D1").transform.position.y < 2.071344f)
 				GameObject.Find("D1").transform.position = new Vector3(GameObject.Find("D1").transform.position.x,GameObject.Find("D1").transform.position.y+0.00615f);
 			yield return new WaitForSeconds(0.001f);
 		
