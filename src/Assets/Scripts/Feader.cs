@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class Feader : MonoBehaviour
 {
-    public Feader()
-    {
-    }
-
     void Start()
     {
         if (GameManager.Instance.juiceFlavour == 1)
@@ -30,19 +26,19 @@ public class Feader : MonoBehaviour
         }
         GameObject.Find("Fead").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("Text").transform.localScale = new Vector3(0f, 0f, 0f);
-        iTween.ScaleTo(GameObject.Find("Text"), iTween.Hash(new object[] { "x", 1f, "y", 1f, "time", 0.5f, "delay", 0.5f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "textB", "oncompletetarget", base.gameObject }));
+        iTween.ScaleTo(GameObject.Find("Text"), iTween.Hash("x", 1f, "y", 1f, "time", 0.5f, "delay", 0.5f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "textB", "oncompletetarget", gameObject));
         TsAdsManager.ShowUnityAd();
     }
 
     void textB()
     {
 
-        iTween.ScaleTo(GameObject.Find("Text"), iTween.Hash(new object[] { "x", 0f, "y", 0f, "time", 0.5f, "delay", 1f, "easetype", iTween.EaseType.easeInElastic, "oncomplete", "FM", "oncompletetarget", base.gameObject }));
+        iTween.ScaleTo(GameObject.Find("Text"), iTween.Hash("x", 0f, "y", 0f, "time", 0.5f, "delay", 1f, "easetype", iTween.EaseType.easeInElastic, "oncomplete", "FM", "oncompletetarget", gameObject));
     }
 
     void FM()
     {
-        iTween.MoveTo(GameObject.Find("Fead"), iTween.Hash(new object[] { "x", -0.01269209f, "y", -1.830552f, "time", 1f, "delay", 0.5f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "feadAl", "oncompletetarget", base.gameObject }));
+        iTween.MoveTo(GameObject.Find("Fead"), iTween.Hash("x", -0.01269209f, "y", -1.830552f, "time", 1f, "delay", 0.5f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "feadAl", "oncompletetarget", gameObject));
     }
 
     void feadAl()
@@ -53,14 +49,14 @@ public class Feader : MonoBehaviour
     void feaderD()
     {
         GameObject.Find("Fead").GetComponent<tk2dButton>().enabled = false;
-        iTween.MoveTo(GameObject.Find("Fead"), iTween.Hash(new object[] { "x", -1.409728f, "y", 0.3560473f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "maskM", "oncompletetarget", base.gameObject }));
-        iTween.RotateTo(GameObject.Find("Fead"), iTween.Hash(new object[] { "z", -103.92f, "time", 1f, "easetype", iTween.EaseType.linear }));
+        iTween.MoveTo(GameObject.Find("Fead"), iTween.Hash("x", -1.409728f, "y", 0.3560473f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "maskM", "oncompletetarget", gameObject));
+        iTween.RotateTo(GameObject.Find("Fead"), iTween.Hash("z", -103.92f, "time", 1f, "easetype", iTween.EaseType.linear));
     }
 
     void maskM()
     {
         GameObject.Find("Char").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("Char").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("Bg2"));
-        iTween.MoveTo(GameObject.Find("D1"), iTween.Hash(new object[] { "x", -1.623606f, "y", 0.47f, "time", 3f, "easetype", iTween.EaseType.linear, "oncomplete", "FB", "oncompletetarget", base.gameObject }));
+        iTween.MoveTo(GameObject.Find("D1"), iTween.Hash("x", -1.623606f, "y", 0.47f, "time", 3f, "easetype", iTween.EaseType.linear, "oncomplete", "FB", "oncompletetarget", gameObject));
     }
 
     void FB()
@@ -68,15 +64,15 @@ public class Feader : MonoBehaviour
         GameObject.Find("Milk2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0f);
         GameObject.Find("D1").transform.localPosition = new Vector3(9f, 0f, 0f);
         GameObject.Find("Char").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("Char").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("Bg1"));
-        iTween.MoveTo(GameObject.Find("Fead"), iTween.Hash(new object[] { "x", -0.01269209f, "y", -1.830552f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "next", "oncompletetarget", base.gameObject }));
-        iTween.RotateTo(GameObject.Find("Fead"), iTween.Hash(new object[] { "z", 0f, "time", 1f, "easetype", iTween.EaseType.linear }));
+        iTween.MoveTo(GameObject.Find("Fead"), iTween.Hash("x", -0.01269209f, "y", -1.830552f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "next", "oncompletetarget", gameObject));
+        iTween.RotateTo(GameObject.Find("Fead"), iTween.Hash("z", 0f, "time", 1f, "easetype", iTween.EaseType.linear));
     }
 
     void next()
     {
-        iTween.MoveTo(GameObject.Find("HomeBtn"), iTween.Hash(new object[] { "x", 3.011594f, "y", 0.74514f, "time", 0.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic }));
-        iTween.MoveTo(GameObject.Find("ReplayBtn"), iTween.Hash(new object[] { "x", 3.011594f, "y", -0.33f, "time", 0.5f, "delay", 0.1f, "easetype", iTween.EaseType.easeOutElastic }));
-        iTween.MoveTo(GameObject.Find("RateBtn"), iTween.Hash(new object[] { "x", 3.011594f, "y", -1.4f, "time", 0.5f, "delay", 0.2f, "easetype", iTween.EaseType.easeOutElastic }));
+        iTween.MoveTo(GameObject.Find("HomeBtn"), iTween.Hash("x", 3.011594f, "y", 0.74514f, "time", 0.5f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic));
+        iTween.MoveTo(GameObject.Find("ReplayBtn"), iTween.Hash("x", 3.011594f, "y", -0.33f, "time", 0.5f, "delay", 0.1f, "easetype", iTween.EaseType.easeOutElastic));
+        iTween.MoveTo(GameObject.Find("RateBtn"), iTween.Hash("x", 3.011594f, "y", -1.4f, "time", 0.5f, "delay", 0.2f, "easetype", iTween.EaseType.easeOutElastic));
     }
 
     void home()
@@ -107,7 +103,7 @@ public class Feader : MonoBehaviour
 
     public void feaderRot()
     {
-        iTween.RotateTo(GameObject.Find("Bottle"), iTween.Hash(new object[] { "z", 63.79f, "time", 0.5f, "easetype", iTween.EaseType.linear, "oncomplete", "nippleD", "oncompletetarget", base.gameObject }));
+        iTween.RotateTo(GameObject.Find("Bottle"), iTween.Hash("z", 63.79f, "time", 0.5f, "easetype", iTween.EaseType.linear, "oncomplete", "nippleD", "oncompletetarget", gameObject));
     }
 
     void nippleD()
