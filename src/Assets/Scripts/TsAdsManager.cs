@@ -99,16 +99,12 @@ public class TsAdsManager : MonoBehaviour {
 
 	// Unity Ads
 	public void InitializeUnityAds() {
-		string UnityPlayerId = null;
 		if (Advertisement.isSupported) {
-			UnityPlayerId = AndroidUnityIDLoc;
-			Advertisement.Initialize (UnityPlayerId);
+			Advertisement.Initialize (AndroidUnityIDLoc);
 		}
 	}
 
 	public static void ShowUnityAd() {
-		string UnityPlayerId = null;
-		UnityPlayerId = AndroidUnityIDLoc;
 		if(Advertisement.IsReady())
 		{
 			Advertisement.Show();
