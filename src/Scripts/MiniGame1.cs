@@ -30,10 +30,10 @@ public class MiniGame1 : MonoBehaviour {
 	}
 	
 	private void textB(){
-		iTween.ScaleTo(GameObject.Find("Text"), iTween.Hash("x", 0f, "y", 0f, "time", 0.5f, "delay", 1f, "easetype", iTween.EaseType.easeInElastic, "oncomplete", "btsnM", "oncompletetarget", this.gameObject));
+		iTween.ScaleTo(GameObject.Find("Text"), iTween.Hash("x", 0f, "y", 0f, "time", 0.5f, "delay", 1f, "easetype", iTween.EaseType.easeInElastic, "oncomplete", "btnsM", "oncompletetarget", this.gameObject));
 	}
 	
-	private void btsnM(){
+	private void btnsM(){
 		iTween.MoveTo (GameObject.Find ("Btn1"), iTween.Hash ("x", -3.15f, "y", -2.701354f, "time", 0.5f, "delay", 0.1f, "easetype", iTween.EaseType.easeOutElastic));
 		
 		iTween.MoveTo (GameObject.Find ("Btn2"), iTween.Hash ("x", 3.58f, "y", -2.701354f, "time", 0.5f, "delay", 0.2f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "startT", "oncompletetarget", this.gameObject));

@@ -6,8 +6,8 @@ public class SpoonColl : MonoBehaviour {
 	void Start () {
 		
 	}
-	void OnTriggerEnter(Collider othr) {
-		if (this.gameObject.name == "Bl" && othr.gameObject.name == "Spoon") {
+	void OnTriggerEnter(Collider other) {
+		if (this.gameObject.name == "Bl" && other.gameObject.name == "Spoon") {
 			GameObject.Find("Spoon").GetComponent<tk2dSprite>().SortingOrder = 8;
 			iTween.ScaleTo(GameObject.Find("Wave1"),iTween.Hash("x",1f,"y",1f,"time",0.9f,"delay",0f,"easetype",iTween.EaseType.linear));
 				iTween.ScaleTo(GameObject.Find("Wave2"),iTween.Hash("x",1f,"y",1f,"time",0.9f,"delay",0.1f,"easetype",iTween.EaseType.linear));

@@ -173,7 +173,7 @@ public class Juice : MonoBehaviour {
 			F.GetComponent<tk2dSprite>().SetSprite(F.GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("JP3"));
 			GameObject.Find("FL").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("FL").GetComponent<tk2dSprite>().Collection.GetSpriteIdByName("Juice3"));
 			for(int i=1;i<=5;i++){
-				temps = (Instantiate(F.gameObject, new Vector3(Random.Range(-0.544f, -0.193f),Random.Range(0.872f,1.142f),0), Quaternion.identity)as GameObject);
+				temps = (Instantiate(F, new Vector3(Random.Range(-0.544f, -0.193f),Random.Range(0.872f,1.142f),0), Quaternion.identity)as GameObject);
 				temps.transform.localScale = new Vector3(Random.Range(0.5f, 0.8f),Random.Range(0.5f,0.8f),0);
 				counts++;
 				temps.name = "V"+ counts;
@@ -190,9 +190,9 @@ public class Juice : MonoBehaviour {
 			GameObject.Find("BtnM5").GetComponent<tk2dButton>().enabled = false;
 		}
 		
-			Invoke("wavesS",2);
+			Invoke("nextBtnM",2);
 	}
-	void wavesS(){
+	void nextBtnM(){
 		iTween.MoveTo(GameObject.Find("NextBtn"),iTween.Hash("x",3.647786f,"y",-2.17904f,"time",0.5f,"easetype",iTween.EaseType.easeOutElastic));
 		
 	}
